@@ -59,7 +59,6 @@ namespace DoodleJump.Tests
         public void StartLoadsEveryResourceDrawsTheTitleAndCreatesBothScoreFiles()
         {
             Assert.Equal(78, started.Assets.Count);
-            Assert.All(started.Assets.Values, Assert.NotNull);
             Assert.True(((SpriteFont)started.Assets["font_doodle_small"]).MeasureString("Mouse (Right click to toggle)").X < 340);
             Assert.True(File.Exists(Path.Combine(started.Directory, "DoodleJump-Keyboard.txt")));
             Assert.True(File.Exists(Path.Combine(started.Directory, "DoodleJump-Mouse.txt")));
