@@ -35,8 +35,8 @@ namespace DoodleJump
         {
             // Tests a head bump. The figure's top is below the platform's top, and its top plus
             // HEIGHTPADDING is above the platform's bottom. The same horizontal trim applies, and
-            // the Enabled flag is not checked.
-            if ((movingObject.Y + HEIGHTPADDING < staticObject.Y + staticObject.Height) && (movingObject.Y > staticObject.Y) && (movingObject.X + movingObject.Width - WIDTHPADDING > staticObject.X && movingObject.X + WIDTHPADDING < staticObject.X + staticObject.Width))
+            // disabled platforms, such as a stomped monster, never hit it.
+            if (staticObject.Enabled && (movingObject.Y + HEIGHTPADDING < staticObject.Y + staticObject.Height) && (movingObject.Y > staticObject.Y) && (movingObject.X + movingObject.Width - WIDTHPADDING > staticObject.X && movingObject.X + WIDTHPADDING < staticObject.X + staticObject.Width))
                 return true;
             else return false;
         }
@@ -44,8 +44,8 @@ namespace DoodleJump
         public bool BulletIsOnBottom(Shape movingObject, Shape platform)
         {
             // The shot's top edge must lie strictly inside the platform's vertical span, with full
-            // horizontal overlap and no padding.
-            if (movingObject.Y < platform.Y + platform.Height && movingObject.Y > platform.Y && movingObject.X + movingObject.Width > platform.X && movingObject.X < platform.X + platform.Width)
+            // horizontal overlap and no padding. Disabled platforms never stop it.
+            if (platform.Enabled && movingObject.Y < platform.Y + platform.Height && movingObject.Y > platform.Y && movingObject.X + movingObject.Width > platform.X && movingObject.X < platform.X + platform.Width)
                 return true;
             else return false;
         }

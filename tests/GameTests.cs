@@ -93,6 +93,11 @@ namespace DoodleJump.Tests
             Assert.True(physics.BulletIsOnBottom(bullet, monster));
             bullet.Y = 500 + monster.Height;
             Assert.False(physics.BulletIsOnBottom(bullet, monster));
+            guy.Y = 510;
+            bullet.Y = 520;
+            monster.Enabled = false;
+            Assert.False(physics.IsOnBottom(guy, monster));
+            Assert.False(physics.BulletIsOnBottom(bullet, monster));
         }
 
         [Fact]
