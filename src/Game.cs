@@ -66,8 +66,8 @@ namespace DoodleJump
         SoundEffect soundGameOver;
 
         // variables
-        float j;
-        float f;
+        float jumpSpeed;
+        float fallSpeed;
         int score;
         int scoreSnapshot;
         bool snapToMouse;
@@ -276,8 +276,8 @@ namespace DoodleJump
 
         private void NewGame() 
         {
-            j = JUMPHEIGHT;
-            f = 0;
+            jumpSpeed = JUMPHEIGHT;
+            fallSpeed = 0;
             score = 0;
             scoreLabel.Text = score.ToString();
             scoreSnapshot = score;
@@ -406,10 +406,10 @@ namespace DoodleJump
                     WrapGuy();
                     ChangeGuyDirection(guy.OldPosition);
                     ExtendLegs();
-                    // j is the vertical speed. It drops by 0.4 each Play frame, so a normal jump
-                    // of 16 reaches zero after 40 frames. Positive j means rising and negative
-                    // means falling.
-                    j -= JUMPRATE;
+                    // jumpSpeed is the vertical speed. It drops by 0.4 each Play frame, so a normal
+                    // jump of 16 reaches zero after 40 frames. Positive jumpSpeed means rising and
+                    // negative means falling.
+                    jumpSpeed -= JUMPRATE;
                     if (currentControls == ControlMethod.Keyboard) {
                         // In keyboard mode the cursor is hidden below the header strip, which is
                         // the top 60 pixels, and shown over it so the buttons stay usable.
@@ -442,7 +442,7 @@ namespace DoodleJump
                     AnimateFalling();
                     WrapGuy();
                     ChangeGuyDirection(guy.OldPosition);
-                    f += JUMPRATE;
+                    fallSpeed += JUMPRATE;
                     break;
             }
 
@@ -681,12 +681,12 @@ namespace DoodleJump
 
         private void CheckPlatformCollision(int i) 
         {
-            // Landing only counts while j is negative. Otherwise the guy would bounce off
+            // Landing only counts while jumpSpeed is negative. Otherwise the guy would bounce off
             // platforms he passes on the way up through them.
-            if (j < 0 && physicsChecker.IsOnTop(guy, platforms[i])) {
+            if (jumpSpeed < 0 && physicsChecker.IsOnTop(guy, platforms[i])) {
                 // Jump normal when touching platform normal
                 if (platforms[i].Type == 1 || platforms[i].Type == 6) {
-                    j = JUMPHEIGHT;
+                    jumpSpeed = JUMPHEIGHT;
                     RetractLegs();
                     soundPlat[0].Play();
                 }
@@ -701,7 +701,7 @@ namespace DoodleJump
 
                     // Jump higher when touching trampoline
                 else if (platforms[i].Type == 3) {
-                    j = SPRINGJUMP;
+                    jumpSpeed = SPRINGJUMP;
                     RetractLegs();
                     soundPlat[2].Play();
                 }
@@ -709,14 +709,14 @@ namespace DoodleJump
                     // Disappear when touching disappearing platform
                 else if (platforms[i].Type == 4) {
                     platforms[i].Enabled = false;
-                    j = JUMPHEIGHT;
+                    jumpSpeed = JUMPHEIGHT;
                     RetractLegs();
                     soundPlat[3].Play();
                 }
 
                     // Jump highest when touching rocket
                 else if (platforms[i].Type == 5) {
-                    j = TRAMPJUMP;
+                    jumpSpeed = TRAMPJUMP;
                     RetractLegs();
                     soundPlat[4].Play();
                 }
@@ -724,14 +724,14 @@ namespace DoodleJump
                     // Jump normally when touching enemy head
                 else if (platforms[i].Type >= 11 && platforms[i].Type < 14) {
                     platforms[i].Enabled = false;
-                    j = JUMPHEIGHT;
+                    jumpSpeed = JUMPHEIGHT;
                     RetractLegs();
                     soundMonsterJump.Play();
                 }
             }
 
             /// Kill Guy when jumping into enemy
-            if (j > 0 && physicsChecker.IsOnBottom(guy, platforms[i])){
+            if (jumpSpeed > 0 && physicsChecker.IsOnBottom(guy, platforms[i])){
                 if (platforms[i].Type >= 11) {
                     currentState = GameState.Falling;
                     soundMonsterCrash.Play();
@@ -813,20 +813,20 @@ namespace DoodleJump
         private void MoveShapes() 
         {
             // Move all platforms down when guy is in the upper half of the screen
-            if (guy.Y < (graphics.GraphicsDevice.Viewport.Height / 2) && j > 0) {
+            if (guy.Y < (graphics.GraphicsDevice.Viewport.Height / 2) && jumpSpeed > 0) {
                 for (int i = 0; i < platforms.Length; i++) {
-                    platforms[i].Y += j;
+                    platforms[i].Y += jumpSpeed;
                 }
                 if (fallingPlatform.Enabled) {
-                    fallingPlatform.Y += j;
+                    fallingPlatform.Y += jumpSpeed;
                 }
-                // Score grows only while scrolling, by j truncated to an int. For example, j =
-                // 15.6 adds 15, and j below 1 adds nothing.
-                score += (int)j;
+                // Score grows only while scrolling, by jumpSpeed truncated to an int. For example,
+                // jumpSpeed = 15.6 adds 15, and jumpSpeed below 1 adds nothing.
+                score += (int)jumpSpeed;
                 scoreLabel.Text = score.ToString();
             /// Move guy (instead of map) when guy is in the bottom half of the screen
             } else {
-                guy.Y -= j;
+                guy.Y -= jumpSpeed;
             }
         }
 
@@ -853,22 +853,22 @@ namespace DoodleJump
         {
             /// make the platforms rise at three times the rate of the falling in the guy
             for (int i = 0; i < platforms.Length; i++) {
-                // f grows by 0.4 each frame, and the platforms rise at three times f so they
-                // appear to fall away faster than the guy.
-                platforms[i].Y = platforms[i].Y - (f * 3);
+                // fallSpeed grows by 0.4 each frame, and the platforms rise at three times
+                // fallSpeed so they appear to fall away faster than the guy.
+                platforms[i].Y = platforms[i].Y - (fallSpeed * 3);
             }
-            // The guy first rises by f until he is above y = 480. Then guyFallingDown latches so
-            // he keeps falling until he leaves the screen. If he is already above 480, he falls
-            // straight away.
+            // The guy first rises by fallSpeed until he is above y = 480. Then guyFallingDown
+            // latches so he keeps falling until he leaves the screen. If he is already above 480,
+            // he falls straight away.
             if (guy.Y < 480 || guyFallingDown) {
-                guy.Y = guy.Y + f;
+                guy.Y = guy.Y + fallSpeed;
                 if (guy.Y > graphics.GraphicsDevice.Viewport.Height) {
                     // EndGame changes the state to GameOver, so this runs only once per run.
                     EndGame();
                 }
                 guyFallingDown = true;
             } else if (!guyFallingDown) {
-                guy.Y = guy.Y - f;
+                guy.Y = guy.Y - fallSpeed;
             }
         }
 
@@ -922,9 +922,9 @@ namespace DoodleJump
 
         private void ExtendLegs()
         {
-            // The crouch image set on a bounce stays until j falls below 11. After a normal jump
-            // from 16, that takes 13 frames, since 16 - 13 * 0.4 = 10.8.
-            if (j < 11) {
+            // The crouch image set on a bounce stays until jumpSpeed falls below 11. After a normal
+            // jump from 16, that takes 13 frames, since 16 - 13 * 0.4 = 10.8.
+            if (jumpSpeed < 11) {
                 guy.Image = contentManager.Load<Texture2D>("image_guy_left");
             }
         }
