@@ -743,25 +743,25 @@ namespace DoodleJump
         {
             // A platform is recycled only once it is fully below the visible area.
             if (platforms[i].Y > graphics.GraphicsDevice.Viewport.Height) {
-                PlatformChanger platform = new PlatformChanger();
-                int lastPlat = platform.LastPlat(i, platforms.Length);
+                PlatformChanger platformChanger = new PlatformChanger();
+                int lastPlat = platformChanger.LastPlat(i, platforms.Length);
                 // The platform moves back to the top only when the one placed before it has come
                 // within 500 pixels of the top. Until then it stays below the screen, and this
                 // block runs again every frame, re-rolling its type, image and X until the
                 // condition holds.
-                if (platforms[(lastPlat)].Y < 500) {
-                    platforms[i].Y = platform.ResetToTop(platforms[(lastPlat)].Y, PLATFORMSPACING);
+                if (platforms[lastPlat].Y < 500) {
+                    platforms[i].Y = platformChanger.ResetToTop(platforms[lastPlat].Y, PLATFORMSPACING);
                 }
                 // The new type depends on the score and on the type of the previous platform, so
                 // difficulty grows as the player climbs.
-                platforms[i].Type = platform.NewPlatType(score, platforms[lastPlat].Type);
-                platforms[i].Image = contentManager.Load<Texture2D>(platform.NewPlatImage(platforms[i].Type));
-                platforms[i].X = platform.NewLeftPos(score, graphics.GraphicsDevice.Viewport.Width, platforms[i].Width);
+                platforms[i].Type = platformChanger.NewPlatType(score, platforms[lastPlat].Type);
+                platforms[i].Image = contentManager.Load<Texture2D>(platformChanger.NewPlatImage(platforms[i].Type));
+                platforms[i].X = platformChanger.NewLeftPos(score, graphics.GraphicsDevice.Viewport.Width, platforms[i].Width);
                 platforms[i].Enabled = true;
 
                 /// changed code so type 6 platform doesn't have to be at the back of the array
                 if (platforms[i].Type == 6) {
-                    platforms[i].Direction = platform.SetDirection();
+                    platforms[i].Direction = platformChanger.SetDirection();
                 }
             }
         }
