@@ -54,7 +54,7 @@ namespace DoodleJump
         /// </summary>
         public int NewPlatType(int score, int lastPlatType)
         {
-            int Type; // plat type we need to move to top
+            int roll; // picks the plat type we need to move to top
 
             Random rand = new Random();
 
@@ -63,71 +63,71 @@ namespace DoodleJump
             if (score > SCORETOSHOWMOREMONSTERS)
             {
                 // Above 15000 the roll is 7 to 25, so kind 1 can only come from a blocked 7 to 10.
-                Type = rand.Next(7, 26);
+                roll = rand.Next(7, 26);
                 // prevent the type 16 status line being picked
-                if (Type == 16)
+                if (roll == 16)
                 {
                     // Moving 16 up to 17 means kind 5 is never returned above 15000, and 17 gives
                     // kind 6.
-                    Type = 17;
+                    roll = 17;
                 }
             }
             else if (score > SCORETOSHOWMONSTERS)
             {
                 // Next(21) gives 0 to 20, so only a roll of 20 can reach the monster branch.
-                Type = rand.Next(21);
+                roll = rand.Next(21);
             }
             else if (score > SCORETOSHOWBLUE)
             {
-                Type = rand.Next(20);
+                roll = rand.Next(20);
             }
             else if (score > SCORETOSHOWTRAMP)
             {
-                Type = rand.Next(17);
+                roll = rand.Next(17);
             }
             else if (score > SCORETOSHOWWHITE)
             {
-                Type = rand.Next(16);
+                roll = rand.Next(16);
             }
             else if (score > SCORETOSHOWSPRING)
             {
-                Type = rand.Next(12);
+                roll = rand.Next(12);
             }
             else if (score > SCORETOSHOWBROWN)
             {
-                Type = rand.Next(11);
+                roll = rand.Next(11);
             }
             else
             {
                 // Below 1000 the roll is 0 to 6, which always ends as kind 1.
-                Type = rand.Next(7);
+                roll = rand.Next(7);
             }
 
             // determine the new plat type based on the random number we picked
-            if (Type >= 20 && lastPlatType < 10 && lastPlatType != 2)
+            if (roll >= 20 && lastPlatType < 10 && lastPlatType != 2)
             {
                 // The upper bound is exclusive, so this gives 11, 12 or 13.
                 return rand.Next(11, 14);
             }
-            else if (Type >= 17)
+            else if (roll >= 17)
             {
                 return 6;
             }
-            else if (Type >= 16)
+            else if (roll >= 16)
             {
                 return 5;
             }
-            else if (Type >= 12)
+            else if (roll >= 12)
             {
                 return 4;
             }
-            else if (Type >= 11)
+            else if (roll >= 11)
             {
                 return 3;
             }
             // a monster cant spawn in succession
             // same goes for the broken plat
-            else if (Type >= 7 && lastPlatType < 10 && lastPlatType != 2)
+            else if (roll >= 7 && lastPlatType < 10 && lastPlatType != 2)
             {
                 // After a monster or a kind 2, a roll of 7 to 10 gives kind 1 instead.
                 return 2;
@@ -181,10 +181,7 @@ namespace DoodleJump
             Random rand = new Random(score);
 
             // from 0 to maximum space left
-            int randomNumber = rand.Next(displayWidth - platWidth);
-
-            // return the position
-            return randomNumber;
+            return rand.Next(displayWidth - platWidth);
         }
 
         public char SetDirection()
