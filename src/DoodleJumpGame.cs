@@ -111,95 +111,93 @@ namespace DoodleJump
 
         public string GetPlayerNamesString(HighScoreData data)
         {
-            string data_i = "";
+            string names = "";
             for (int i = 0; i < data.Count; i++)
             {
                 // A null name marks an unused slot. Such slots are skipped rather than printed as
                 // blank lines.
                 if (data.PlayerName[i] != null)
                 {
-                    string temp = "";
+                    string name = "";
                     // The first letter is always capitalised. An empty name would throw here.
-                    temp += Char.ToUpper(data.PlayerName[i][0]);
+                    name += Char.ToUpper(data.PlayerName[i][0]);
                     for (int k = 1; k < data.PlayerName[i].Length; k++)
                     {
 
                         if (data.PlayerName[i][k] == '.')
                         {
-                            temp += ' ';
+                            name += ' ';
                             // A dot is shown as a space and the next letter is capitalised, so
                             // "first.last" reads "First Last". The ++k skips that letter in the
                             // loop. A name ending in a dot would index past its end.
-                            temp += Char.ToUpper(data.PlayerName[i][++k]);
+                            name += Char.ToUpper(data.PlayerName[i][++k]);
                         }
-                        else temp += data.PlayerName[i][k];
+                        else name += data.PlayerName[i][k];
 
                         // Cuts long names after index 16 and adds "..." so the names column keeps
                         // a bounded width.
                         if (k >= 16)
                         {
-                            temp += "...";
+                            name += "...";
                             break;
                         }
                     }
-                    data_i += temp + '\n';
+                    names += name + '\n';
                 }
             }
 
-            return data_i;
+            return names;
         }
 
         public string GetScoresString(HighScoreData data)
         {
-            string data_i = "";
+            string scores = "";
             for (int i = 0; i < data.Count; i++)
             {
                 // Zero marks an unused slot, so empty rows print nothing. A name can then be
                 // listed with no score beside it, which shifts the two columns out of step.
                 if (data.Score[i] != 0)
                 {
-                    data_i += data.Score[i].ToString() + '\n';
+                    scores += data.Score[i].ToString() + '\n';
                 }
             }
 
-            return data_i;
+            return scores;
         }
 
         //Construct a new, empty high score table.
         public HighScoreData DefaultScoreData()
         {
-            HighScoreData data = new HighScoreData(10);
-
-            return data;
+            return new HighScoreData(10);
         }
 
         public void SaveHighScore(HighScoreData data, int score)
         {
-            int validScore = -1;
-            int PlayerUserScore = -1;
+            int insertIndex = -1;
+            int PlayerUserIndex = -1;
             int UserScoreIndex = -1;
             bool PlayerUserScoreExist = false;
 
-            // Walking from the bottom up leaves validScore at the highest slot whose score is
+            // Walking from the bottom up leaves insertIndex at the highest slot whose score is
             // beaten, which is the insert slot. An existing entry under the user's name is
             // recorded too. If that name appears more than once, the topmost one wins.
             for (int i = data.Count - 1; i >= 0; i--)
             {
                 if (score > data.Score[i])
-                    validScore = i;
+                    insertIndex = i;
                 if (data.PlayerName[i] == Environment.UserName)
                 {
                     PlayerUserScoreExist = true;
-                    PlayerUserScore = i;
+                    PlayerUserIndex = i;
                 }
 
             }
 
-            if (validScore > -1)
+            if (insertIndex > -1)
             {
                 //Check if the player has a save file and if the new score for the current level is higher
-                if (PlayerUserScoreExist && score > data.Score[PlayerUserScore])
-                    UserScoreIndex = PlayerUserScore;
+                if (PlayerUserScoreExist && score > data.Score[PlayerUserIndex])
+                    UserScoreIndex = PlayerUserIndex;
                 else if (!PlayerUserScoreExist)//Else save to the last file
                     UserScoreIndex = data.Count - 1;
                 if (UserScoreIndex > -1)
@@ -208,14 +206,14 @@ namespace DoodleJump
                     // down, dropping the entry at the source. Example with scores 50,40,30,20
                     // where this user holds 20 and scores 35: the insert slot is 2 and the source
                     // is 3, so 30 moves to slot 3 and 35 goes in at 2.
-                    for (int i = UserScoreIndex; i > validScore; i--)
+                    for (int i = UserScoreIndex; i > insertIndex; i--)
                     {
                         data.PlayerName[i] = data.PlayerName[i - 1];
                         data.Score[i] = data.Score[i - 1];
                     }
 
-                    data.PlayerName[validScore] = Environment.UserName;
-                    data.Score[validScore] = score;
+                    data.PlayerName[insertIndex] = Environment.UserName;
+                    data.Score[insertIndex] = score;
 
                     SaveToFile(data);
                 }
